@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")"
 answers() { (exec 3<>/dev/tcp/127.0.0.1/2121) 2>/dev/null; }
 answers && exit 0
-if ! command -v vsftpd >/dev/null && [ ! -x /usr/sbin/vsftpd ]; then
+if [ ! -x /usr/sbin/vsftpd ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y vsftpd
 fi
