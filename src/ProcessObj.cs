@@ -22,7 +22,7 @@ namespace LordeTec
         /// Window style 0, 1 and 2 map to Hidden, Maximized and Minimized; any other value,
         /// negatives included, gives Normal.
         /// </summary>
-        public bool ProcessStart(string strFileName, int nWindowStyle, bool nNewWindows)
+        public bool ProcessStart(string strFileName, int nWindowStyle, bool bCreateNoWindow)
         {
             prs.StartInfo.FileName = strFileName;
             bool rBool;
@@ -47,7 +47,7 @@ namespace LordeTec
                     break;
             }
             //新しいウィンドウを作成せずにプロセスを起動するかどうかを指定できます。
-            prs.StartInfo.CreateNoWindow = nNewWindows;
+            prs.StartInfo.CreateNoWindow = bCreateNoWindow;
 
             //プロセスのリソースを開始し、それをプロセス コンポーネントに関連付けます。
             rBool = prs.Start();
