@@ -25,7 +25,6 @@ namespace LordeTec
         public bool ProcessStart(string strFileName, int nWindowStyle, bool bCreateNoWindow)
         {
             prs.StartInfo.FileName = strFileName;
-            bool rBool;
 
             switch (nWindowStyle)
             {
@@ -50,8 +49,7 @@ namespace LordeTec
             prs.StartInfo.CreateNoWindow = bCreateNoWindow;
 
             //プロセスのリソースを開始し、それをプロセス コンポーネントに関連付けます。
-            rBool = prs.Start();
-            return rBool;
+            return prs.Start();
         }
     }
 }
